@@ -39,7 +39,7 @@ namespace UnityEngine {
 	public class Component {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
