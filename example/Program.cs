@@ -26,12 +26,13 @@ static void Show() {
 	foreach (GameObject o in GameObject.sceneObjects.Where(o => o.activeSelf)) {
 		SpriteRenderer renderer = o.GetComponent<SpriteRenderer>();
 		AudioSource audio = o.GetComponent<AudioSource>();
+		Text text = o.GetComponent<Text>();
 		if (renderer != null && renderer.enabled)
 			Console.WriteLine($"  {o.name} at ({o.transform.position.x:0.00}, {o.transform.position.y:0.00}) "
 				+ $"{renderer.sprite?.name ?? "-"}, order {renderer.sortingOrder}"
 				+ (o.transform.localScale.x < 0 ? ", facing left" : "")
 				+ (audio != null && audio.enabled ? ", sound " + audio.clip.name : ""));
-		if (o.GetComponent<Text>() != null)
-			Console.WriteLine($"  {o.name}: {o.GetComponent<Text>().text}");
+		if (text != null)
+			Console.WriteLine($"  {o.name}: {text.text}");
 	}
 }

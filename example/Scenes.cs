@@ -117,14 +117,15 @@ public static class Scenes {
 	}
 
 	static GameObject Ghost(string side, Transform spawn) {
-		GameObject ghost = Place(side, spawn.position.x, spawn.position.y, side.ToLower());
+		string sprite = side.ToLower();
+		GameObject ghost = Place(side, spawn.position.x, spawn.position.y, sprite);
 		ghost.tag = side;
 		Movement movement = ghost.AddComponent<Movement>();
 		movement.HorizontalAxis = side + "Horizontal";
 		movement.VerticalAxis = side + "Vertical";
 		PlayerAnimation animation = ghost.AddComponent<PlayerAnimation>();
-		animation.Spawn = Sprites(side.ToLower() + "-spawn", 3);
-		animation.Run = Sprites(side.ToLower() + "-run", 2);
+		animation.Spawn = Sprites(sprite + "-spawn", 3);
+		animation.Run = Sprites(sprite + "-run", 2);
 		animation.run_delay = 0.2f;
 		animation.loop = true;
 		AddCollider(ghost, 0.5f, true);

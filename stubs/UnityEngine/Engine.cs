@@ -89,16 +89,21 @@ namespace UnityEngine {
 					if (touching.Contains((a, b)))
 						continue;
 					bool trigger = a.isTrigger || b.isTrigger;
-					SendAll(a.gameObject, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? b : new Collision { gameObject = b.gameObject });
-					SendAll(b.gameObject, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? a : new Collision { gameObject = a.gameObject });
+					Touch(a, b, trigger);
+					Touch(b, a, trigger);
 				}
 			}
 			touching = now;
 		}
 
-		static void SendAll(GameObject target, string message, object argument) {
-			foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
-				Send(script, message, argument);
+		// Tells the scripts of one collider's object that the other has begun to touch it.
+		static void Touch(Collider target, Collider other, bool trigger) {
+			foreach (MonoBehaviour script in target.gameObject.components.OfType<MonoBehaviour>().ToList()) {
+				if (trigger)
+					Send(script, "OnTriggerEnter", other);
+				else
+					Send(script, "OnCollisionEnter", new Collision { gameObject = other.gameObject });
+			}
 		}
 
 		// Messages are found by name, public or private, as the engine finds them.
