@@ -67,12 +67,14 @@ public class CancerGuy : MonoBehaviour {
 						Devil = false;
 						AudioSource.PlayClipAtPoint (AudioAngel, transform.position);
 			GetComponent<CancerAnimation>().isToAngel  = true;
+			GetComponent<CancerAnimation>().isToDevil  = false;
 				}
 				if (other.gameObject.tag == "Devil") {
 						Devil = true;
 						Angel = false;
 						AudioSource.PlayClipAtPoint (AudioDevil, transform.position);
 			GetComponent<CancerAnimation>().isToDevil  = true;
+			GetComponent<CancerAnimation>().isToAngel  = false;
 				}
 				// Touching a bystander not yet on the same side starts the money or hit animation;
 				// NPC itself switches the bystander.

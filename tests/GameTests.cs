@@ -98,9 +98,14 @@ public class GameTests {
 		Assert.True(Find("Devil").GetComponent<PlayerAnimation>().isSpawning);
 		Assert.True(guy.Angel && !guy.Devil && Find("Cancer").GetComponent<CancerAnimation>().isToAngel);
 		Assert.Contains("Sound: to-angel", output.ToString());
+		Until(() => Position("Cancer").x < -5f, A);
 		Until(() => !Find("Devil").activeSelf, LeftArrow);
 		Assert.True(Find("Angel").activeSelf && Find("Angel").GetComponent<PlayerAnimation>().isSpawning);
 		Assert.True(guy.Devil && !guy.Angel && Find("Cancer").GetComponent<CancerAnimation>().isToDevil);
+		// Angel reappears at its spawn, beside the character, and takes it back mid-transformation.
+		Play(2);
+		Assert.True(guy.Angel);
+		Assert.Equal("cancer-to-angel1", Renderer("Cancer").sprite.name);
 	}
 
 	[Fact]
