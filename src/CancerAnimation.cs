@@ -62,7 +62,7 @@ public class CancerAnimation : MonoBehaviour {
 			// flag. Here temp stays null, so the renderer gets no sprite on that call.
 			temp = SpawnSprites[spawnFrame];
 		}
-		catch(System.Exception e){
+		catch(System.Exception){
 			spawnFrame = 0;
 			isSpawning = false;
 		}
@@ -83,7 +83,7 @@ public class CancerAnimation : MonoBehaviour {
 		try{
 			temp = MoneySprites[MoneyFrame];
 		}
-		catch(System.Exception e){
+		catch(System.Exception){
 			MoneyFrame = 0;
 			// Ends on the first sprite rather than null.
 			temp = MoneySprites[MoneyFrame];
@@ -106,7 +106,7 @@ public class CancerAnimation : MonoBehaviour {
 		try{
 			temp = HitSprites[HitFrame];
 		}
-		catch(System.Exception e){
+		catch(System.Exception){
 			HitFrame = 0;
 			temp = HitSprites[HitFrame];
 			isHit = false;
@@ -127,7 +127,7 @@ public class CancerAnimation : MonoBehaviour {
 		try{
 			temp = ToAngelSprites[ToAngelFrame];
 		}
-		catch(System.Exception e){
+		catch(System.Exception){
 			ToAngelFrame = 0;
 			temp = ToAngelSprites[ToAngelFrame];
 			isToAngel = false;
@@ -148,7 +148,7 @@ public class CancerAnimation : MonoBehaviour {
 		try{
 			temp = ToDevilSprites[ToDevilFrame];
 		}
-		catch(System.Exception e){
+		catch(System.Exception){
 			ToDevilFrame = 0;
 			temp = ToDevilSprites[ToDevilFrame];
 			isToDevil = false;
